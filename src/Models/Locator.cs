@@ -9,14 +9,13 @@ namespace valvivex.Addons.Location.Models
         public static ILocation Create(string name, string district, string region,
             string istatCode, string landRegistryCode, bool deleted)
         {
-            // Region code "999" marks a foreign country; such entries always get District "EE"
-            // whatever district was passed.
+            // Region code "999" marks a foreign country; its District holds the ISO 3166 code.
             if (region == "999")
             {
                 return new Country()
                 {
                     Name = name,
-                    District = "EE",
+                    District = district,
                     Region = region,
                     IstatCode = String.Format("{0:000000}", int.Parse(istatCode)),
                     LandRegistryCode = landRegistryCode,
