@@ -67,15 +67,15 @@ namespace valvivex.Addons.Location
         }
 
         /// <summary>
-        /// A zone code is first replaced by its suppressed code, and that number is then looked up
-        /// in the province ranges.
+        /// A zone code is first replaced by its suppressed code, if it has one, and that number is
+        /// then looked up in the province ranges.
         /// </summary>
         public static Region FindRegionByZipCode(string value)
         {
             var intValue = int.Parse(value);
 
             if (valvivex.Addons.Location.ZipCodes.IsZoneZipCode(value))
-                intValue = int.Parse(valvivex.Addons.Location.ZipCodes.ReturnSuppressZipCodeFromValidZipCode(value)?.Number);
+                intValue = int.Parse(valvivex.Addons.Location.ZipCodes.ReturnSuppressZipCodeFromValidZipCode(value)?.Number ?? value);
 
             // The first province range that holds the number decides the region; no match gives
             // null.

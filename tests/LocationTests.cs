@@ -168,6 +168,8 @@ public class RegionAndZipCodeTests
     {
         Assert.Equal("Lazio", ZipCodes.FindRegionByZipCode("00010").Name);
         Assert.Equal("Lombardia", ZipCodes.FindRegionByZipCode("20121").Name);
+        Assert.Equal("Lazio", ZipCodes.FindRegionByZipCode("00120").Name);
+        Assert.Equal("Lazio", ZipCodes.FindRegionByZipCode("144").Name);
         Assert.Null(ZipCodes.FindRegionByZipCode("99999"));
     }
 }
