@@ -15,18 +15,17 @@ namespace valvivex.Addons.Location
         {
             if (string.IsNullOrEmpty(fiscalCode)) return fiscalCode;
             fiscalCode = fiscalCode.ToUpper();
-            var result1 = fiscalCode;
-            if (fiscalCode.Length != 16) return result1;
-            var result2 = fiscalCode.ToCharArray();
+            if (fiscalCode.Length != 16) return fiscalCode;
+            var characters = fiscalCode.ToCharArray();
 
             for (var index = 6; index < 15; ++index)
             {
                 if (index == 8 || index == 11) continue;
-                var index2 = "LMNPQRSTUV".IndexOf(result2[index]);
-                if (index2 != -1) result2[index] = index2.ToString()[0];
+                var digit = "LMNPQRSTUV".IndexOf(characters[index]);
+                if (digit != -1) characters[index] = digit.ToString()[0];
             }
 
-            return new string(result2);
+            return new string(characters);
         }
 
         public static string NormalizedName(string name)
