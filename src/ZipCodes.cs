@@ -60,9 +60,9 @@ namespace valvivex.Addons.Location
         public static ZipCode ReturnSuppressZipCodeFromValidZipCode(string value)
         {
             // Returns the first suppressed code whose valid range holds value, otherwise null.
-            foreach (var zipCode in GetAllSuppress())
-                if (zipCode.ReturnValidZipCodes().Any(x => x.Number.Equals(value)))
-                    return zipCode.SuppressValue;
+            foreach (var zipCodeSuppress in GetAllSuppress())
+                if (zipCodeSuppress.ReturnValidZipCodes().Any(x => x.Number.Equals(value)))
+                    return zipCodeSuppress.SuppressValue;
             return null;
         }
 
@@ -74,14 +74,14 @@ namespace valvivex.Addons.Location
         {
             var intValue = int.Parse(value);
 
-            if (valvivex.Addons.Location.ZipCodes.IsZoneZipCode(value))
-                intValue = int.Parse(valvivex.Addons.Location.ZipCodes.ReturnSuppressZipCodeFromValidZipCode(value)?.Number ?? value);
+            if (IsZoneZipCode(value))
+                intValue = int.Parse(ReturnSuppressZipCodeFromValidZipCode(value)?.Number ?? value);
 
             // The first province range that holds the number decides the region; no match gives
             // null.
-            foreach (var zipCode in GetAllProvince())
-                if (zipCode.Start.RefValue <= intValue && zipCode.End.RefValue >= intValue)
-                    return valvivex.Addons.Location.Regions.FindRegionByCode(zipCode.CodiceRegione);
+            foreach (var zipCodeProvince in GetAllProvince())
+                if (zipCodeProvince.Start.RefValue <= intValue && zipCodeProvince.End.RefValue >= intValue)
+                    return Regions.FindRegionByCode(zipCodeProvince.CodiceRegione);
             return null;
         }
     }
