@@ -111,19 +111,19 @@ namespace valvivex.Addons.Location
 
         public static bool IsCityInRegion(string region, string istatCode, string cityName)
         {
-            var city = Locations.GetAll()
+            var cities = Locations.GetAll()
                 .Where(x => x.IstatCode == istatCode && x.Region == region);
 
             // A match on ISTAT code and region ends the search here, deleted or not.
-            if (city.Any()) return region == city.FirstOrDefault()?.Region;
+            if (cities.Any()) return region == cities.FirstOrDefault()?.Region;
 
             // The name fallback uses the name exactly as passed, with no normalization, and only
             // deleted rows count.
-            var cityComune = Locations.GetAll()
+            var citiesByName = Locations.GetAll()
                 .Where(x => x.Name == cityName && x.Region == region);
 
-            if (cityComune.Any(x => x.Deleted) == true)
-                return region == cityComune.FirstOrDefault(x => x.Deleted == true).Region;
+            if (citiesByName.Any(x => x.Deleted) == true)
+                return region == citiesByName.FirstOrDefault(x => x.Deleted == true).Region;
 
             return false;
         }
